@@ -37,7 +37,7 @@ namespace ServerExtensionTest
                             case "GetDataValue":
                                 // The value is fixed and ignores any write value or parameters
                                 // sent with the command.
-                                command.ReadValue = (Value)7777;
+                                command.ReadValue = 7777;
                                 command.ExtensionResult = ServerExtensionTestErrorValue.ServerExtensionTestSuccess;
                                 command.ResultString = " ServerExtensionTestSuccess  OK";
                                 break;

@@ -19,7 +19,7 @@ namespace TcHmiSrv.Core
     {
         private int value;
 
-        public static explicit operator Value(int value)
+        public static implicit operator Value(int value)
         {
             return new Value { value = value };
         }
